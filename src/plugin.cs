@@ -38,7 +38,7 @@ public class Plugin : BaseUnityPlugin
         Name = Info?.Metadata?.Name;
         Version = Info?.Metadata?.Version?.ToString();
 
-        Logger.LogInfo($"OnEnable called");
+        Logger.LogInfo("OnEnable called");
     }
 
     public void OnDisable()
@@ -52,6 +52,6 @@ public class Plugin : BaseUnityPlugin
         IsEnabled = false;
         Hooks.Unapply();
 
-        Logger.LogInfo($"OnDisable called");
+        Logger.LogInfo("OnDisable called");
     }
 }
